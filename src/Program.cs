@@ -13,8 +13,10 @@ namespace MonoGame_Test
         [STAThread]
         static void Main()
         {
-            using (var game = new Game2())
+            using (Game2 game = new Game2())
+            {
                 game.Run();
+            }
         }
     }
 }

@@ -30,11 +30,11 @@ namespace MonoGame_Test.Tests
                 Assert.StartsWith("Initial Positions:", console.ToString());
                 Assert.NotNull(game.get<SpriteFont>("titleFont"));
                 Assert.NotNull(game.get<SpriteFont>("detailFont"));
-                Color[] screen = new Color[game.GraphicsDevice.PresentationParameters.BackBufferWidth *
-                    game.GraphicsDevice.PresentationParameters.BackBufferHeight];
+                int width = game.GraphicsDevice.PresentationParameters.BackBufferWidth;
+                Color[] screen = new Color[width * game.GraphicsDevice.PresentationParameters.BackBufferHeight];
                 game.GraphicsDevice.GetBackBufferData(screen);
                 Assert.Equal(Color.CornflowerBlue, screen[screen.Length - 1]);
-                Assert.NotEqual(Color.CornflowerBlue, screen[screen.Length / 2 + game.GraphicsDevice.PresentationParameters.BackBufferWidth / 2]);
+                Assert.NotEqual(Color.CornflowerBlue, screen[screen.Length / 2 + width / 2]);
             }
         }
 

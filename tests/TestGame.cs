@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
@@ -41,7 +42,7 @@ namespace MonoGame_Test.Tests
         {
             typeof(SoundEffect).Assembly.GetType("Microsoft.Xna.Framework.Audio.OpenALSoundController")
                 .GetMethod("EnsureInitialized", BindingFlags.Static | BindingFlags.Public).Invoke(null, null);
-            ((List<System.IntPtr>)typeof(GraphicsDevice).GetField("_disposeContexts", BindingFlags.Static | BindingFlags.NonPublic)
+            ((List<IntPtr>)typeof(GraphicsDevice).GetField("_disposeContexts", BindingFlags.Static | BindingFlags.NonPublic)
                 .GetValue(null)).Clear();
         }
 
@@ -81,9 +82,9 @@ namespace MonoGame_Test.Tests
         /// </summary>
         public void turn(string keys)
         {
-            foreach (string key in keys.Split(',', System.StringSplitOptions.RemoveEmptyEntries))
+            foreach (string key in keys.Split(',', StringSplitOptions.RemoveEmptyEntries))
             {
-                press(System.Enum.Parse<Keys>(key));
+                press(Enum.Parse<Keys>(key));
             }
         }
 
