@@ -91,6 +91,10 @@ namespace MonoGame_Test
         /// </summary>
         protected int selectedAxis;
         private SoundEffect soundEffect;
+        /// <summary>
+        /// This is the one instance of the sound that Update keeps playing.
+        /// </summary>
+        private SoundEffectInstance updateSound;
         private SpriteBatch spriteBatch;
         /// <summary>
         /// This is the angle in radians, rounded to two decimals, at which a whole-cube turn stops.
@@ -2042,6 +2046,7 @@ namespace MonoGame_Test
             titleFont = Content.Load<SpriteFont>("TitleFont");
             detailFont = Content.Load<SpriteFont>("DetailFont");
             soundEffect = Content.Load<SoundEffect>("cartoon036");
+            updateSound = soundEffect.CreateInstance();
         }
 
         /// <summary>
@@ -2097,9 +2102,12 @@ namespace MonoGame_Test
         /// <param name="gameTime">Provides a snapshot of timing values.</param>
         protected override void Update(GameTime gameTime)
         {
-            // A sound is started on every Update call, before any input is read, so it plays once
-            // per frame whatever state the game is in.
-            soundEffect.Play(1f, 0f, 0f);
+            // The sound is started again on each Update call that finds it ended, before any input
+            // is read, so one instance plays at a time whatever state the game is in.
+            if (updateSound.State == SoundState.Stopped)
+            {
+                updateSound.Play();
+            }
             // Handle default events
 
             if (GamePad.GetState(PlayerIndex.One).Buttons.Back == ButtonState.Pressed || Keyboard.GetState().IsKeyDown(Keys.Escape))

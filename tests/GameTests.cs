@@ -128,9 +128,17 @@ namespace MonoGame_Test.Tests
 
             using (TestGame game = new TestGame())
             {
-                game.frame();
+                game.scramble();
+                int before = playing.Count;
 
+                game.update();
+                game.update();
+
+                // Update keeps one instance playing and starts no further one while it plays.
+                Assert.Equal(before, playing.Count);
+                Assert.Equal(SoundState.Playing, game.get<SoundEffectInstance>("updateSound").State);
                 Assert.True(game.get<SoundEffect>("soundEffect").Duration > TimeSpan.Zero);
+                game.frame(Keys.Left);
                 Assert.NotEmpty(playing);
             }
         }

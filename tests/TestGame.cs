@@ -66,6 +66,15 @@ namespace MonoGame_Test.Tests
         }
 
         /// <summary>
+        /// This runs Update alone, with no key held.
+        /// </summary>
+        public void update()
+        {
+            heldKeys.Clear();
+            Update(new GameTime());
+        }
+
+        /// <summary>
         /// This presses a key for one frame and runs on until the game takes keys again.
         /// </summary>
         public void press(Keys key)
