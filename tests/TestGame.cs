@@ -66,11 +66,10 @@ namespace MonoGame_Test.Tests
         }
 
         /// <summary>
-        /// This runs Update alone, with no key held.
+        /// This runs Update alone, without Draw or MonoGame's own per-frame work.
         /// </summary>
         public void update()
         {
-            heldKeys.Clear();
             Update(new GameTime());
         }
 
