@@ -2115,9 +2115,6 @@ namespace MonoGame_Test
                 Exit();
             }
 
-            // Get the elapsed time since last cycle
-            float nMilliseconds = (float)gameTime.ElapsedGameTime.TotalSeconds;
-
             // isReady is the main state switch. When it is true the game accepts new input. When
             // it is false, a whole-cube turn, a slice turn or a key-release wait is in progress,
             // and the else branch advances it by one frame.
